@@ -50,8 +50,8 @@ public class Boom : MonoBehaviour
         
         // The effect object is removed 0.9 seconds after spawning.
         Destroy(Instantiate(ExplosionEffect, transform.position, Quaternion.identity), 0.9f);
-        // Destroy takes effect at the end of the frame, so the lines below still run.
-        Destroy(gameObject);
+        // Hidden, not destroyed: destroying the bomb would cancel the BloodOff Invoke, which destroys it.
+        gameObject.SetActive(false);
         foreach(GameObject blood in bloods){
             blood.GetComponent<ParticleSystem>().Play();
         }
@@ -73,6 +73,7 @@ public class Boom : MonoBehaviour
         foreach(GameObject blood in bloods){
             blood.GetComponent<ParticleSystem>().Stop();
         }
+        Destroy(gameObject);
     }
 
 
