@@ -10,7 +10,7 @@ namespace UnityEngine
     public static class Engine
     {
         internal static readonly List<(MonoBehaviour behaviour, string method, float time)> invokes = new();
-        internal static readonly List<(Object obj, float time)> destroys = new();
+        internal static readonly List<(GameObject obj, float time)> destroys = new();
 
         // One frame with those keys held.
         public static void Frame(params KeyCode[] held)
@@ -35,7 +35,7 @@ namespace UnityEngine
             foreach (var destroy in destroys.Where(d => d.time <= Time.time).ToList())
             {
                 destroys.Remove(destroy);
-                Remove((GameObject)destroy.obj);
+                Remove(destroy.obj);
             }
             Time.frames++;
         }

@@ -10,8 +10,8 @@ namespace UnityEngine
     {
         public string name;
 
-        // Gone at the end of the frame, or t seconds later.
-        public static void Destroy(Object obj, float t = 0f) => Engine.destroys.Add((obj, Time.time + t));
+        // Gone at the end of the frame, or t seconds later. The scripts destroy GameObjects alone.
+        public static void Destroy(GameObject obj, float t = 0f) => Engine.destroys.Add((obj, Time.time + t));
 
         // A copy with copies of the components: Awake runs on them at once, Start in the next frame.
         // Only Quaternion.identity exists here, which a new Transform has.
