@@ -60,7 +60,7 @@ namespace UnityEngine
     {
         static HashSet<(Collider2D, Collider2D)> touching = new();
 
-        static List<T> Simulated<T>() => GameObject.scene.Where(g => g.activeSelf && !g.removed).SelectMany(g => g.components.OfType<T>()).ToList();
+        static List<T> Simulated<T>() => GameObject.scene.Where(g => g.activeSelf).SelectMany(g => g.components.OfType<T>()).ToList();
 
         // Each body's forces into its velocity, its velocity into its position, then the contacts that begin.
         internal static void Step()
