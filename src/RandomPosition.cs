@@ -6,8 +6,7 @@ public class RandomPosition : MonoBehaviour
     void Start()
     {
         // Places the object at a random point within x -7..7, y -4..4.
-        Vector3 RandonPosition = new Vector3(Random.Range(-7f, 7f), Random.Range(-4f, 4f), 0);
-        transform.position = RandonPosition;
+        transform.position = new Vector3(Random.Range(-7f, 7f), Random.Range(-4f, 4f), 0);
     }
 
     // Update is called once per frame
