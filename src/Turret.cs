@@ -23,9 +23,9 @@ public class Turret : MonoBehaviour
 
     void Update()
     {
-        Vector2 point1 = Target.position;
+        Vector2 targetPosition = Target.position;
         
-        Direction = point1 - (Vector2)transform.position;
+        Direction = targetPosition - (Vector2)transform.position;
 
         // The first collider along the ray within Range decides detection, so obstacles block
         // sight.
